@@ -1,0 +1,65 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Timer : MonoBehaviour
+{
+    public Text timerText;
+    public Text endTimeText;
+    public PlayerMovement player;
+    public GameManager gameManager;
+
+    private double decreaseTimer;
+
+    [HideInInspector]
+    public string levelCompleteTimeString;
+    [HideInInspector]
+    public double levelCompleteTimeDouble;
+
+    void Update()
+    {
+        if (!player.startedMoving)
+        {
+            HowMuchToDecreaseTimerUntilFirstMovement();
+        }
+
+        if (player.startedMoving == true && gameManager.gameHasEnded == false && gameManager.levelComplete == false)
+        {
+            ShowTimer();
+            SaveTimeWhenLevelComplete();
+        }
+    }
+
+    void HowMuchToDecreaseTimerUntilFirstMovement()
+    {
+        decreaseTimer = Math.Truncate(Time.time * 100d) / 100;
+    }
+
+    void ShowTimer()
+    {
+        double Miliseconds = Math.Truncate((Time.time - decreaseTimer) * 100) / 100;
+        timerText.text = (Miliseconds * 100).ToString("00:00:00");
+    }
+
+    void SaveTimeWhenLevelComplete()
+    {
+        double Miliseconds = Math.Truncate((Time.time - decreaseTimer) * 100) / 100;
+        levelCompleteTimeString = (Miliseconds * 100).ToString("00:00:00");
+        levelCompleteTimeDouble = Miliseconds * 100;
+    }
+
+    public string LevelCompleteTimeString()
+    {
+        return levelCompleteTimeString;
+    }
+
+    public double LevelCompleteTimeDouble()
+    {
+        return levelCompleteTimeDouble;
+    }
+
+    public void DisplayTimeWhenLevelComplete()
+    {
+        endTimeText.text += levelCompleteTimeString;
+    }
+}
