@@ -1,0 +1,8 @@
+// Stands in for Unity's UI text.
+namespace UnityEngine.UI
+{
+    public class Text : Behaviour
+    {
+        public string text = "";
+    }
+}

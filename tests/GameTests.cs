@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+public class TestsInNameOrder : ITestCaseOrderer
+{
+    public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> testCases) where T : ITestCase
+    {
+        return testCases.OrderBy(testCase => testCase.TestMethod.Method.Name);
+    }
+}
+
+[TestCaseOrderer("TestsInNameOrder", "Tests")]
+public class GameTests
+{
+    const string freshLevel01 = "Level01 (0.00, 1.00, 0.00)\n00:00:00";
+    static readonly string[] keysThatPassEveryLevel = { "d 10", "- 55", "a 10", "w 100", "- 300" };
+
+    static GameTests()
+    {
+        Program.LoadFirstScene();
+    }
+
+    static string Play(params string[] lines)
+    {
+        string screen = "";
+        foreach (string line in lines)
+        {
+            screen = Program.PlayLineOfKeys(line);
+        }
+        return screen;
+    }
+
+    [Fact]
+    public void Job1_KeysMoveThePlayerByForcesAndKeepItsRotationAboutY()
+    {
+        SceneManager.LoadScene(0);
+        Play("wd 10");
+        PlayerMovement player = Object.FindObjectOfType<PlayerMovement>();
+        Assert.True(player.rb.position.x > 0 && player.rb.position.z > 0);
+        player.transform.rotation = Quaternion.Euler(new Vector3(0, 30, 0));
+        Play("as 30");
+        Assert.True(player.rb.velocity.x < 0 && player.rb.velocity.z < 0);
+        Assert.Equal(0, player.transform.rotation.eulerAngles.y);
+    }
+
+    [Fact]
+    public void Job2_CameraFollowsThePlayerAtItsOffsetOrAtItsPositionInFirstPerson()
+    {
+        Play("w 5");
+        FollowPlayer camera = Object.FindObjectOfType<FollowPlayer>();
+        Assert.Equal(camera.player.position + camera.offset, camera.transform.position);
+        camera.FirstPerson = true;
+        Play("w 5");
+        Assert.Equal(camera.player.position, camera.transform.position);
+    }
+
+    [Fact]
+    public void Job3_TimerStartsAtTheFirstKeyPressEvenWhenHeldFromTheFirstFrame()
+    {
+        SceneManager.LoadScene(0);
+        Play("- 1");
+        Assert.Equal(freshLevel01, Play("- 10"));
+        SceneManager.LoadScene(0);
+        Assert.Matches(@"\n00:00:9[78]$", Play("w 50"));
+    }
+
+    [Fact]
+    public void Job4_HittingAnObstacleStopsThePlayerAndTheTimerThenReloadsButTheGroundDoesNot()
+    {
+        SceneManager.LoadScene(0);
+        Assert.DoesNotContain("failed", Play("w 10"));
+        string hit = Play("w 150");
+        Assert.EndsWith("\nLevel failed", hit);
+        Assert.Equal(hit, Play("w 10"));
+        Assert.Equal(freshLevel01, Play("- 50"));
+    }
+
+    [Fact]
+    public void Job5_LeavingTheTrackEitherSideFailsAndReloads()
+    {
+        foreach (string key in new[] { "a", "d" })
+        {
+            SceneManager.LoadScene(0);
+            Assert.EndsWith("\nLevel failed", Play(key + " 50"));
+            Assert.Equal(freshLevel01, Play("- 60"));
+        }
+    }
+
+    [Fact]
+    public void Job6_ReachingTheEndShowsTheLevelNumberAndTimeAndStoresIt()
+    {
+        SceneManager.LoadScene(0);
+        string screen = Play(keysThatPassEveryLevel);
+        string time = GlobalControl.instance.levelsString[0];
+        Assert.EndsWith($"\n{time}\nLevel 1\nTime {time}", screen);
+    }
+
+    [Fact]
+    public void Job7_NextLoadsTheNextLevelOnceShownAndAfterLevel04TheResults()
+    {
+        for (int level = 2; level <= 4; level++)
+        {
+            Assert.StartsWith("Level0" + level, Play("next", "next"));
+            Play(keysThatPassEveryLevel);
+        }
+        Assert.StartsWith("Results", Play("next"));
+    }
+
+    [Fact]
+    public void Job8_ResultsShowEachLevelsTimeAndTheirTotal()
+    {
+        string[] times = GlobalControl.instance.levelsString;
+        double total = times.Sum(time => double.Parse(time.Replace(":", "")));
+        Assert.Equal($"Results \nLevel 1: {times[0]}\nLevel 2: {times[1]}\nLevel 3: {times[2]}\nLevel 4: {times[3]}\nTotal: {total:00:00:00}", Play("- 1"));
+    }
+
+    [Fact]
+    public void Job9_QuitEndsTheGame()
+    {
+        bool quit = false;
+        Application.quitting += () => quit = true;
+        Play("quit");
+        Assert.True(quit);
+    }
+}
