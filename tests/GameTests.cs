@@ -63,7 +63,6 @@ public class GameTests
     public void Job3_TimerStartsAtTheFirstKeyPressEvenWhenHeldFromTheFirstFrame()
     {
         SceneManager.LoadScene(0);
-        Play("- 1");
         Assert.Equal(freshLevel01, Play("- 10"));
         SceneManager.LoadScene(0);
         Assert.Matches(@"\n00:00:9[78]$", Play("w 50"));
