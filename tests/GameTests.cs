@@ -18,7 +18,7 @@ public class TestsInNameOrder : ITestCaseOrderer
 public class GameTests
 {
     const string freshLevel01 = "Level01 (0.00, 1.00, 0.00)\n00:00:00";
-    static readonly string[] keysThatPassEveryLevel = { "d 10", "- 55", "a 10", "w 100", "- 300" };
+    static readonly string[] keysThatPassEveryLevel = { "ws 1", "- 5000", "d 10", "- 55", "a 10", "w 100", "- 300" };
 
     static GameTests()
     {
@@ -94,9 +94,9 @@ public class GameTests
     public void Job6_ReachingTheEndShowsTheLevelNumberAndTimeAndStoresIt()
     {
         SceneManager.LoadScene(0);
-        string screen = Play(keysThatPassEveryLevel);
+        Play(keysThatPassEveryLevel);
         string time = GlobalControl.instance.levelsString[0];
-        Assert.EndsWith($"\n{time}\nLevel 1\nTime {time}", screen);
+        Assert.EndsWith($"\n{time}\nLevel 1\nTime {time}", Play("s 400", "d 100"));
     }
 
     [Fact]
@@ -114,8 +114,8 @@ public class GameTests
     public void Job8_ResultsShowEachLevelsTimeAndTheirTotal()
     {
         string[] times = GlobalControl.instance.levelsString;
-        double total = times.Sum(time => double.Parse(time.Replace(":", "")));
-        Assert.Equal($"Results \nLevel 1: {times[0]}\nLevel 2: {times[1]}\nLevel 3: {times[2]}\nLevel 4: {times[3]}\nTotal: {total:00:00:00}", Play("- 1"));
+        System.TimeSpan total = new(times.Sum(time => System.TimeSpan.ParseExact(time, @"mm\:ss\:ff", null).Ticks));
+        Assert.Equal($"Results \nLevel 1: {times[0]}\nLevel 2: {times[1]}\nLevel 3: {times[2]}\nLevel 4: {times[3]}\nTotal: {total:mm\\:ss\\:ff}", Play("- 1"));
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -28,6 +29,6 @@ public class AllLevelTimes : MonoBehaviour
             temp = temp + GlobalControl.instance.levelsDouble[i];
         }
 
-        total.text += temp.ToString("00:00:00");
+        total.text += TimeSpan.FromMilliseconds(Math.Round(temp) * 10).ToString(@"mm\:ss\:ff");
     }
 }

@@ -10,6 +10,10 @@ public class EndTrigger : MonoBehaviour
 
     void OnTriggerEnter()
     {
+        if (gameManager.gameHasEnded || gameManager.levelComplete)
+        {
+            return;
+        }
         CompleteLevel();
         DisplayLevelNumber();
         DisplayEndTime();

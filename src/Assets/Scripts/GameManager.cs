@@ -41,7 +41,7 @@ public class GameManager : MonoBehaviour
 
     void EndGameAndDisplayEndTextAndRestartLevel()
     {
-        if (gameHasEnded == false)
+        if (gameHasEnded == false && levelComplete == false)
         {
             gameHasEnded = true;
             levelFailedText.DisplayTextWhenLevelFailed();

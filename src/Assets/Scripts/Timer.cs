@@ -38,13 +38,13 @@ public class Timer : MonoBehaviour
     void ShowTimer()
     {
         double Miliseconds = Math.Truncate((Time.time - decreaseTimer) * 100) / 100;
-        timerText.text = (Miliseconds * 100).ToString("00:00:00");
+        timerText.text = TimeSpan.FromMilliseconds(Math.Round(Miliseconds * 1000)).ToString(@"mm\:ss\:ff");
     }
 
     void SaveTimeWhenLevelComplete()
     {
         double Miliseconds = Math.Truncate((Time.time - decreaseTimer) * 100) / 100;
-        levelCompleteTimeString = (Miliseconds * 100).ToString("00:00:00");
+        levelCompleteTimeString = TimeSpan.FromMilliseconds(Math.Round(Miliseconds * 1000)).ToString(@"mm\:ss\:ff");
         levelCompleteTimeDouble = Miliseconds * 100;
     }
 
