@@ -37,15 +37,15 @@ public class Timer : MonoBehaviour
 
     void ShowTimer()
     {
-        double Miliseconds = Math.Truncate((Time.time - decreaseTimer) * 100) / 100;
-        timerText.text = TimeSpan.FromMilliseconds(Math.Round(Miliseconds * 1000)).ToString(@"mm\:ss\:ff");
+        double seconds = Math.Truncate((Time.time - decreaseTimer) * 100) / 100;
+        timerText.text = TimeSpan.FromMilliseconds(Math.Round(seconds * 1000)).ToString(@"mm\:ss\:ff");
     }
 
     void SaveTimeWhenLevelComplete()
     {
-        double Miliseconds = Math.Truncate((Time.time - decreaseTimer) * 100) / 100;
-        levelCompleteTimeString = TimeSpan.FromMilliseconds(Math.Round(Miliseconds * 1000)).ToString(@"mm\:ss\:ff");
-        levelCompleteTimeDouble = Miliseconds * 100;
+        double seconds = Math.Truncate((Time.time - decreaseTimer) * 100) / 100;
+        levelCompleteTimeString = TimeSpan.FromMilliseconds(Math.Round(seconds * 1000)).ToString(@"mm\:ss\:ff");
+        levelCompleteTimeDouble = seconds * 100;
     }
 
     public string LevelCompleteTimeString()
