@@ -22,13 +22,13 @@ public class AllLevelTimes : MonoBehaviour
 
     void CalculateAndDisplayTotalTimeForAllLevels()
     {
-        double temp = 0;
+        double totalTime = 0;
 
         for (int i = 0; i < GlobalControl.instance.levelsDouble.Length; i++)
         {
-            temp = temp + GlobalControl.instance.levelsDouble[i];
+            totalTime = totalTime + GlobalControl.instance.levelsDouble[i];
         }
 
-        total.text += TimeSpan.FromMilliseconds(Math.Round(temp) * 10).ToString(@"mm\:ss\:ff");
+        total.text += TimeSpan.FromMilliseconds(Math.Round(totalTime) * 10).ToString(@"mm\:ss\:ff");
     }
 }
