@@ -6,15 +6,15 @@ using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
 
-public class TestsInNameOrder : ITestCaseOrderer
+public class TestsInOrderWritten : ITestCaseOrderer
 {
     public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> testCases) where T : ITestCase
     {
-        return testCases.OrderBy(testCase => testCase.TestMethod.Method.Name);
+        return testCases.OrderBy(testCase => ((IReflectionMethodInfo)testCase.TestMethod.Method).MethodInfo.MetadataToken);
     }
 }
 
-[TestCaseOrderer("TestsInNameOrder", "Tests")]
+[TestCaseOrderer("TestsInOrderWritten", "Tests")]
 public class GameTests
 {
     const string freshLevel01 = "Level01 (0.00, 1.00, 0.00)\n00:00:00";
@@ -36,7 +36,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job1_KeysMoveThePlayerByForcesAndKeepItsRotationAboutY()
+    public void KeysMoveThePlayerByForcesAndKeepItsRotationAboutY()
     {
         SceneManager.LoadScene(0);
         Play("wd 10");
@@ -49,7 +49,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job2_CameraFollowsThePlayerAtItsOffsetOrAtItsPositionInFirstPerson()
+    public void CameraFollowsThePlayerAtItsOffsetOrAtItsPositionInFirstPerson()
     {
         Play("w 5");
         FollowPlayer camera = Object.FindObjectOfType<FollowPlayer>();
@@ -60,7 +60,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job3_TimerStartsAtTheFirstKeyPressEvenWhenHeldFromTheFirstFrame()
+    public void TimerStartsAtTheFirstKeyPressEvenWhenHeldFromTheFirstFrame()
     {
         SceneManager.LoadScene(0);
         Assert.Equal(freshLevel01, Play("- 10"));
@@ -69,7 +69,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job4_HittingAnObstacleStopsThePlayerAndTheTimerThenReloadsButTheGroundDoesNot()
+    public void HittingAnObstacleStopsThePlayerAndTheTimerThenReloadsButTheGroundDoesNot()
     {
         SceneManager.LoadScene(0);
         Assert.DoesNotContain("failed", Play("w 10"));
@@ -80,7 +80,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job5_LeavingTheTrackEitherSideFailsAndReloads()
+    public void LeavingTheTrackEitherSideFailsAndReloads()
     {
         foreach (string key in new[] { "a", "d" })
         {
@@ -91,7 +91,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job6_ReachingTheEndShowsTheLevelNumberAndTimeAndStoresIt()
+    public void ReachingTheEndShowsTheLevelNumberAndTimeAndStoresIt()
     {
         SceneManager.LoadScene(0);
         Play(keysThatPassEveryLevel);
@@ -100,7 +100,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job7_NextLoadsTheNextLevelOnceShownAndAfterLevel04TheResults()
+    public void NextLoadsTheNextLevelOnceShownAndAfterLevel04TheResults()
     {
         for (int level = 2; level <= 4; level++)
         {
@@ -111,7 +111,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job8_ResultsShowEachLevelsTimeAndTheirTotal()
+    public void ResultsShowEachLevelsTimeAndTheirTotal()
     {
         string[] times = GlobalControl.instance.levelsString;
         System.TimeSpan total = new(times.Sum(time => System.TimeSpan.ParseExact(time, @"mm\:ss\:ff", null).Ticks));
@@ -119,7 +119,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job9_QuitEndsTheGame()
+    public void QuitEndsTheGame()
     {
         bool quit = false;
         Application.quitting += () => quit = true;
